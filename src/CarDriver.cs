@@ -191,8 +191,7 @@ public class CarDriver : MonoBehaviour
     void getPathForReset()
 	{
 
-        // GetComponentsInChildren includes ResetPoint itself, so the reset point's root is also a
-        // candidate checkpoint; the check below only leaves out this car's own transform.
+        // GetComponentsInChildren includes ResetPoint itself; the check below leaves it out.
         path_objs = ResetPoint.GetComponentsInChildren<Transform>();
 
         path = new List<Transform>();
@@ -200,7 +199,7 @@ public class CarDriver : MonoBehaviour
 
 		foreach (Transform path_obj in path_objs)
 		{
-			if(path_obj!=transform)
+			if(path_obj!=ResetPoint)
 			{
                 path_objs = ResetPoint.GetComponentsInChildren<Transform>();
 
@@ -309,9 +308,7 @@ public class CarDriver : MonoBehaviour
         }
         else
         {
-            // The miss case for the right wheels offsets along the rear-left collider's up axis
-            // and travel, not its own.
-            HitPos = FrontRightWheel.transform.position - ( RearLeftWheel.transform.up * (RearLeftWheel.suspensionDistance));
+            HitPos = FrontRightWheel.transform.position - ( FrontRightWheel.transform.up * (FrontRightWheel.suspensionDistance));
         }
         FR.transform.position = HitPos;
         if (Physics.Raycast(RearRightWheel.transform.position, -RearRightWheel.transform.up, out RayHit, RearRightWheel.radius + RearRightWheel.suspensionDistance))
@@ -320,7 +317,7 @@ public class CarDriver : MonoBehaviour
         }
         else
         {
-            HitPos = RearRightWheel.transform.position - (RearLeftWheel.transform.up * (RearLeftWheel.suspensionDistance));
+            HitPos = RearRightWheel.transform.position - (RearRightWheel.transform.up * (RearRightWheel.suspensionDistance));
         }
         RR.transform.position = HitPos;   
 
