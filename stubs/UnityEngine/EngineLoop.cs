@@ -185,8 +185,7 @@ namespace UnityEngine
         internal static double clock;
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
-        public static float time => (float)clock;
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
     }
 
     public struct Touch
@@ -223,7 +222,6 @@ namespace UnityEngine
     public class AsyncOperation
     {
         public float progress { get; internal set; }
-        public bool isDone => progress >= 1f;
     }
 
     public static class Application
