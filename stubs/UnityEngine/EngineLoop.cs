@@ -80,7 +80,6 @@ namespace UnityEngine
                 pendingLevel = null;
                 foreach (var g in objects.Where(g => !Root(g).kept).ToList())
                     Kill(g);
-                objects.RemoveAll(g => g.destroyed);
                 Application.loadedLevelName = level;
                 if (pendingLoad != null)
                     pendingLoad.progress = 1f;
