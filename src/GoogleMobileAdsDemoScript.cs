@@ -67,15 +67,21 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	}
 // show Intersialads
 	public void showI(){
-		// A fresh request is made each time, and the show waits 2 seconds for it to load. If it is
-		// still not loaded, nothing is shown.
-		RequestInterstitial();
+		// A loaded interstitial is kept; otherwise it is destroyed and a fresh one requested, and the
+		// show waits 2 seconds for it to load. If it is still not loaded, nothing is shown.
+		if (!interstitial.IsLoaded()) {
+			interstitial.Destroy();
+			RequestInterstitial();
+		}
 		// Started by name, so the string must match the coroutine's method name exactly.
 		StartCoroutine("DisplatIntersial");
 		}
 	// Intersialvideo ad call
 	public void showIV(){
-		RequestInterstitialVideo();
+		if (!interstitialVideo.IsLoaded()) {
+			interstitialVideo.Destroy();
+			RequestInterstitialVideo();
+		}
 		StartCoroutine("DisplatIntersialVideo");
 	}
 

@@ -1,9 +1,14 @@
 using System.IO;
+using System.Reflection;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
 public class AdTests : GameTest
 {
+    static InterstitialAd Loaded(GoogleMobileAdsDemoScript ads, string field) =>
+        (InterstitialAd)typeof(GoogleMobileAdsDemoScript).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ads);
+
     [Fact]
     public void OneAdManagerSurvivesLoadsAndShowsBannersAndInterstitials()
     {
@@ -23,6 +28,8 @@ public class AdTests : GameTest
         ads.HideBannerAds();
         Assert.False(Scenes.Banner().OnScreen);
 
+        bool shown = false, videoShown = false;
+        Loaded(ads, "interstitial").AdOpened += (sender, args) => shown = true;
         var stdout = System.Console.Out;
         var log = new StringWriter();
         System.Console.SetOut(log);
@@ -37,6 +44,11 @@ public class AdTests : GameTest
         int closed = System.Array.FindIndex(lines, l => l.StartsWith("HandleInterstitialClosed"));
         Assert.Equal("HandleInterstitialOpened event received", lines[0].Trim());
         Assert.Contains(lines[(closed + 1)..], l => l.StartsWith("HandleInterstitialLoaded"));
+        Assert.True(shown);
+        Loaded(ads, "interstitialVideo").AdOpened += (sender, args) => videoShown = true;
+        ads.showIV();
+        EngineLoop.Run(2f);
+        Assert.True(videoShown);
     }
 
     [Fact]
