@@ -350,7 +350,7 @@ public class CarDriver : MonoBehaviour
                     RearLeftWheel.motorTorque = maxTroque;  
                     RearRightWheel.motorTorque = maxTroque;
                     // The extra push goes along the body's local right axis, which suggests the
-                    // model faces +X; reversing below pushes along -up, a different axis.
+                    // model faces +X; reversing below pushes along -right.
                     rb.AddForce(transform.right * maxTroque);
                     RearLeftWheel.brakeTorque = -1f;
                     RearRightWheel.brakeTorque = -1f;
@@ -433,7 +433,7 @@ public class CarDriver : MonoBehaviour
                         FrontRightWheel.brakeTorque = 0;
                         RearLeftWheel.motorTorque = -revMaxTroque;
                         RearRightWheel.motorTorque = -revMaxTroque; 
-                        rb.AddForce(transform.up * (-revMaxTroque)); 
+                        rb.AddForce(transform.right * (-revMaxTroque)); 
                     }
                 }
                 else
@@ -547,7 +547,7 @@ public class CarDriver : MonoBehaviour
                         FrontRightWheel.motorTorque = -revMaxTroque;
                         RearLeftWheel.motorTorque = -revMaxTroque;
                         RearRightWheel.motorTorque = -revMaxTroque; 
-                        rb.AddForce(transform.up * (-revMaxTroque)); 
+                        rb.AddForce(transform.right * (-revMaxTroque)); 
                     }
                 }
                 else
@@ -581,19 +581,19 @@ public class CarDriver : MonoBehaviour
                 speed = GetComponent<Rigidbody>().velocity.magnitude * 3.6f; 
                 if (speed <= topSpeed)
                 {
-                    RearLeftWheel.motorTorque = maxTroque;  
-                    RearRightWheel.motorTorque = maxTroque; 
+                    FrontLeftWheel.motorTorque = maxTroque;  
+                    FrontRightWheel.motorTorque = maxTroque; 
                     rb.AddForce(transform.right * maxTroque);
-                    RearLeftWheel.brakeTorque = -1f;
-                    RearRightWheel.brakeTorque = -1f;
+                    FrontLeftWheel.brakeTorque = -1f;
+                    FrontRightWheel.brakeTorque = -1f;
                 }
                 else
                 {
-                    RearLeftWheel.motorTorque = -1f;
-                    RearRightWheel.motorTorque = -1f;
+                    FrontLeftWheel.motorTorque = -1f;
+                    FrontRightWheel.motorTorque = -1f;
                  
-                    RearLeftWheel.brakeTorque = decellarationSpeed;
-                    RearRightWheel.brakeTorque = decellarationSpeed;
+                    FrontLeftWheel.brakeTorque = decellarationSpeed;
+                    FrontRightWheel.brakeTorque = decellarationSpeed;
                 }
             }
             else if (forCheck || Input.GetKey("up"))
@@ -652,7 +652,7 @@ public class CarDriver : MonoBehaviour
                        
                         FrontLeftWheel.motorTorque = -revMaxTroque;
                         FrontRightWheel.motorTorque = -revMaxTroque; 
-                        rb.AddForce(transform.up * (-revMaxTroque)); 
+                        rb.AddForce(transform.right * (-revMaxTroque)); 
                     }
                 }
                 else
@@ -948,7 +948,7 @@ if (WheelHitRL.collider.gameObject.tag == "dustplane" && WheelHitRR.collider.gam
             if (a == 0)
             {
                 boosEnable = false;
-                maxTroque = 300f;
+                maxTroque = maxt;
                 GameObject foo1 = GameObject.Find("forSound");
                 BGSound f1 = foo1.GetComponent<BGSound>();
                 topSpeed = f1.MAXSPEED;
@@ -967,8 +967,8 @@ if (WheelHitRL.collider.gameObject.tag == "dustplane" && WheelHitRR.collider.gam
     {
         yield return new WaitForSeconds(0.5f);
         boosEnable = false;
-        maxTroque = 300f;
-        topSpeed = 300;
+        maxTroque = maxt;
+        topSpeed = maxs;
         RearLeftWheel.brakeTorque = 100f;
         RearRightWheel.brakeTorque = 100f;
         FrontLeftWheel.brakeTorque = 100f;

@@ -215,6 +215,7 @@ public class RaceTests : GameTest
     public void ShortPadAndDustPlaneNeedBothRearWheels()
     {
         var car = StartRace();
+        PlayerPrefs.SetInt("rear0", 2);
         var pad = Pad("Booster1", -1.3f);
         EngineLoop.Step(0.1f);
         Assert.Equal(800f, car.maxTroque);
@@ -222,6 +223,8 @@ public class RaceTests : GameTest
         EngineLoop.Run(0.5f);
         Assert.False(car.boosEnable);
         Assert.Equal(300f, car.maxTroque);
+        EngineLoop.Step(0.1f);
+        Assert.Equal(0f, Rear(car).motor);
 
         var dust = Pad("dustplane", -1.3f);
         car.rb.velocity = new Vector3(0f, 0f, 10f);
