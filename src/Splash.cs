@@ -272,8 +272,9 @@ public class Splash : MonoBehaviour {
 			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
 			soundBGPLayStop7.BTEffect();
 		}
-		// Sets both display flags to on before reapplying them. sound1 and sound2 are left as they
-		// are.
+		// Sets music and effects, and both display flags, to on before reapplying them.
+		PlayerPrefs.SetInt("sound2",0);
+		PlayerPrefs.SetInt("sound1",0);
 		PlayerPrefs.SetInt("soundImage1",0);
 		PlayerPrefs.SetInt("soundImage",0);
 		soundOnOff2();

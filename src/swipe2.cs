@@ -90,9 +90,9 @@ public class swipe2 : MonoBehaviour
 								pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 							}
 						}
-					// Auto-spin resumes only on Ended. Both objects restart from wherever the
-					// swipe left them.
-					if (touch.phase == TouchPhase.Ended) {
+					// Auto-spin resumes when the touch ends or is cancelled. Both objects restart
+					// from wherever the swipe left them.
+					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 						Rot1.rotate = true;
 						Rot.rotate = true;
 						}
@@ -144,7 +144,7 @@ public class swipe2 : MonoBehaviour
 						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
-					if (touch.phase == TouchPhase.Ended) {
+					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 						Rot1.rotate = true;
 						Rot.rotate = true;
 					}
@@ -195,7 +195,7 @@ public class swipe2 : MonoBehaviour
 							pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 						}
 					}
-						if (touch.phase == TouchPhase.Ended) {
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 							Rot1.rotate = true;
 							Rot.rotate = true;
 						}
@@ -247,7 +247,7 @@ public class swipe2 : MonoBehaviour
 						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
-						if (touch.phase == TouchPhase.Ended) {
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 							Rot1.rotate = true;
 							Rot.rotate = true;
 						}
@@ -299,7 +299,7 @@ public class swipe2 : MonoBehaviour
 						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
-						if (touch.phase == TouchPhase.Ended) {
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 							Rot1.rotate = true;
 							Rot.rotate = true;
 						}
@@ -351,7 +351,7 @@ public class swipe2 : MonoBehaviour
 						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
-						if (touch.phase == TouchPhase.Ended) {
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 							Rot1.rotate = true;
 							Rot.rotate = true;
 						}
@@ -403,7 +403,7 @@ public class swipe2 : MonoBehaviour
 						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
-						if (touch.phase == TouchPhase.Ended) {
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 							Rot1.rotate = true;
 							Rot.rotate = true;
 						}

@@ -75,9 +75,9 @@ public class swipe3 : MonoBehaviour
                     }
                 }
                  // If the finger is released
-                if (touch.phase == TouchPhase.Ended)
+                if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                 {
-                    // Auto-spin resumes only when the touch ends.
+                    // Auto-spin resumes when the touch ends or is cancelled.
                     Rot1.rotate = true;
                     Rot.rotate = true;
                 }

@@ -93,7 +93,7 @@ public class MenuButtonTests : GameTest
         splash.restore();
         Assert.True(sound.bgSound.isPlaying);
         Assert.True(splash.Sound12[0].enabled && splash.Music12[0].enabled);
-        Assert.Equal((0, 0, 1), (PlayerPrefs.GetInt("soundImage"), PlayerPrefs.GetInt("soundImage1"), PlayerPrefs.GetInt("sound1")));
+        Assert.Equal((0, 0, 0), (PlayerPrefs.GetInt("soundImage"), PlayerPrefs.GetInt("soundImage1"), PlayerPrefs.GetInt("sound1")));
     }
 
     [Fact]
