@@ -76,11 +76,11 @@ public class CarDriver : MonoBehaviour
     {
         maxt = maxTroque;
         maxs = topSpeed;
-        tt1.text = string.Empty + BUSTERPOWER;
+        tt1.text = "" + BUSTERPOWER;
         GameObject cam = GameObject.Find("MainCamera");
         UnityStandardAssets.ImageEffects.MotionBlur OtherScript = cam.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
         OtherScript.enabled = false;
-        GetComponent<Rigidbody>().GetComponent<Rigidbody>().centerOfMass = centerofMass1;
+        GetComponent<Rigidbody>().centerOfMass = centerofMass1;
         rb = GetComponent<Rigidbody>();
 		getPathForReset ();
 		fuelalert = false;
@@ -218,7 +218,7 @@ public class CarDriver : MonoBehaviour
         if(BUSTERPOWER>0)
         {
             BUSTERPOWER=BUSTERPOWER-1;
-            tt1.text = string.Empty + BUSTERPOWER;
+            tt1.text = "" + BUSTERPOWER;
             maxTroque = 1500;
             topSpeed = 1000;
             // Setting forCheck makes moveCar apply forward throttle with no key held, so the car
@@ -367,7 +367,7 @@ public class CarDriver : MonoBehaviour
             {
                 // speedFactor here is m/s divided by topSpeed in km/h, times 3.2. It is only
                 // written, not read, in this branch.
-                speedFactor = GetComponent<Rigidbody>().GetComponent<Rigidbody>().velocity.magnitude / topSpeed;
+                speedFactor = GetComponent<Rigidbody>().velocity.magnitude / topSpeed;
                 speedFactor = speedFactor * 3.2f;
                 // A wheel speed estimate from radius and rpm; for radius 0.4 and 500 rpm it gives
                 // 6*0.4*500*60/1000 = 72. Only its sign is used: negative means the wheels still

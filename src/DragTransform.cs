@@ -5,10 +5,6 @@ using UnityEngine.UI;
 [AddComponentMenu("Scripts/DragTransform")]
 public class DragTransform : MonoBehaviour
 {
-    public DragTransform()
-    {
-    }
-
     /// <summary>
     /// Runs as a coroutine while the left button stays down. It needs a collider and a camera
     /// tagged MainCamera.

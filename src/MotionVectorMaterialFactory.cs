@@ -1,6 +1,4 @@
-using GoogleMobileAds.Api;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Factory class for creating and tracking the motion vector material.
@@ -8,10 +6,6 @@ using UnityEngine.UI;
 public class MotionVectorMaterialFactory
 {
     private static Shader m_motionVectorShader;
-
-    public MotionVectorMaterialFactory()
-    {
-    }
 
     public static Shader MotionVectorShader
     {

@@ -21,14 +21,14 @@ public class PlayArea : MonoBehaviour {
 	/// </summary>
 	IEnumerator TimerText () {
 		// The chosen car is the one MyCar picks: 0 is the object named "1", up to 6 for "7".
-		CarDriver car = GameObject.Find(string.Empty + (PlayerPrefs.GetInt("MyCar") + 1)).GetComponent<CarDriver>();
+		CarDriver car = GameObject.Find("" + (PlayerPrefs.GetInt("MyCar") + 1)).GetComponent<CarDriver>();
 		car.fuelalert = false;
 		while (timervalue > 0) {
-			timer.text = string.Empty + timervalue;
+			timer.text = "" + timervalue;
 			yield return new WaitForSeconds(1f);
 			timervalue = timervalue - 1;
 		}
-		timer.text = string.Empty + timervalue;
+		timer.text = "" + timervalue;
 		FuelAlert.enabled = true;
 		car.fuelalert = true;
 	}

@@ -31,7 +31,7 @@ public class planerun1 : MonoBehaviour {
 				soundBGPLayStop7.blastplay();
 			}
 
-			GameObject expl = Instantiate(Resources.Load("exp")as GameObject, transform.position,transform.rotation)as GameObject;
+			Instantiate(Resources.Load("exp")as GameObject, transform.position,transform.rotation);
 			// The plane remains for 0.4 seconds after the explosion spawns.
 			Destroy(gameObject,0.4f);
 		}

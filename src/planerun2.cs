@@ -28,7 +28,7 @@ public class planerun2 : MonoBehaviour {
 				BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
 				soundBGPLayStop7.blastplay();
 			}
-			GameObject expl = Instantiate(Resources.Load("exp")as GameObject, transform.position,transform.rotation)as GameObject;
+			Instantiate(Resources.Load("exp")as GameObject, transform.position,transform.rotation);
 			// The plane remains for 0.4 seconds after the explosion spawns.
 			Destroy(gameObject,0.4f);
 		}
