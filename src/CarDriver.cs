@@ -62,10 +62,10 @@ public class CarDriver : MonoBehaviour
     public Vector3 centerofMass1 ; 
 
     public Rigidbody rb;
-    float x ; 
+    float stickX ; 
 
     public float brakeTroque;
-    int r22;
+    int driveLayout;
     Quaternion rotation;
     float sli;
 
@@ -78,15 +78,14 @@ public class CarDriver : MonoBehaviour
         maxs = topSpeed;
         tt1.text = "" + BUSTERPOWER;
         GameObject cam = GameObject.Find("MainCamera");
-        UnityStandardAssets.ImageEffects.MotionBlur OtherScript = cam.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
-        OtherScript.enabled = false;
+        UnityStandardAssets.ImageEffects.MotionBlur motionBlur = cam.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
+        motionBlur.enabled = false;
         GetComponent<Rigidbody>().centerOfMass = centerofMass1;
         rb = GetComponent<Rigidbody>();
 		getPathForReset ();
 		fuelalert = false;
 
-        GameObject j_script = GameObject.Find("MainCamera");
-      Jscript = j_script.GetComponent<CarCamera>();
+      carCamera = cam.GetComponent<CarCamera>();
         indicatorleft.enabled = false;
         indicatorright.enabled = false;
         leftback.enabled = false;
@@ -226,8 +225,8 @@ public class CarDriver : MonoBehaviour
             forCheck = true;
             StartCoroutine("BusterOff");
             GameObject cam = GameObject.Find("MainCamera");
-            UnityStandardAssets.ImageEffects.MotionBlur OtherScript = cam.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
-            OtherScript.enabled = true;
+            UnityStandardAssets.ImageEffects.MotionBlur motionBlur = cam.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
+            motionBlur.enabled = true;
         }
     }
     /// <summary>
@@ -242,8 +241,8 @@ public class CarDriver : MonoBehaviour
         maxTroque = maxt;
         topSpeed = maxs;
         GameObject cam = GameObject.Find("MainCamera");
-        UnityStandardAssets.ImageEffects.MotionBlur OtherScript = cam.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
-        OtherScript.enabled = false;
+        UnityStandardAssets.ImageEffects.MotionBlur motionBlur = cam.GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
+        motionBlur.enabled = false;
         PlayArea pl = cam.GetComponent<PlayArea>();
 
         // The Buster button is made interactable again only while charges remain; gas123 is always
@@ -266,11 +265,11 @@ public class CarDriver : MonoBehaviour
 
        // Input_Controllers picks the steering mode in moveCar: 1 keys or touch buttons, 2 tilt, 3
        // on-screen stick, 4 currentsteer set from outside. Only mode 3 reads the stick position
-       // into x.
-       int forX = PlayerPrefs.GetInt("Input_Controllers");
-        if (forX == 3)
+       // into stickX.
+       int inputController = PlayerPrefs.GetInt("Input_Controllers");
+        if (inputController == 3)
         {
-            x = stick123.localPosition.x;
+            stickX = stick123.localPosition.x;
         }
     }
 
@@ -327,16 +326,16 @@ public class CarDriver : MonoBehaviour
 
     public void moveCar()
     {
-        GameObject audioScript = GameObject.Find("forSound");
-        BGSound OtherScript = audioScript.GetComponent<BGSound>();
+        GameObject soundObject = GameObject.Find("forSound");
+        BGSound sound = soundObject.GetComponent<BGSound>();
         // The sound script gets the speed measured in the previous frame, since speed is
         // recomputed further down in this method.
-        OtherScript.CurentSpeed = speed;
+        sound.CurentSpeed = speed;
 
         // The "rear0" preference picks the drive layout: 0 rear-wheel drive, 1 all-wheel drive,
         // any other value front-wheel drive.
-        r22 = PlayerPrefs.GetInt("rear0");
-        if (r22 == 0)
+        driveLayout = PlayerPrefs.GetInt("rear0");
+        if (driveLayout == 0)
         {
             // A track booster takes priority over the pedals, so throttle is applied with or
             // without input until the booster coroutine clears boosEnable.
@@ -457,7 +456,7 @@ public class CarDriver : MonoBehaviour
 
 			}
         }
-        else if(r22 == 1)
+        else if(driveLayout == 1)
         {
             if (boosEnable)
             {
@@ -681,10 +680,10 @@ public class CarDriver : MonoBehaviour
             }
         }
 
-        int a1 = PlayerPrefs.GetInt("Input_Controllers");
+        int inputController = PlayerPrefs.GetInt("Input_Controllers");
         // Mode 4 copies currentsteer to both front wheels while a side flag is set and zeroes it
         // when released; in this mode currentsteer is set somewhere else.
-        if (a1 == 4)
+        if (inputController == 4)
         {
             if (leftCheck)
             {
@@ -707,7 +706,7 @@ public class CarDriver : MonoBehaviour
                 currentsteer = 0;
             }
         }
-        else if (a1 == 1)
+        else if (inputController == 1)
         {
             if (leftCheckB || Input.GetKey("left"))
             {
@@ -735,16 +734,16 @@ public class CarDriver : MonoBehaviour
                 FrontRightWheel.steerAngle = 0f;
             }
         }
-        else if (a1 == 3)
+        else if (inputController == 3)
         {
             // The stick's local x times 40 gives the steer angle in degrees; a stick offset of 0.5
-            // gives 20 degrees. The value of x comes from Update in the previous frame.
-            currentsteer = x * 40f;
+            // gives 20 degrees. The value of stickX comes from Update in the previous frame.
+            currentsteer = stickX * 40f;
             FrontLeftWheel.steerAngle = currentsteer;
             FrontRightWheel.steerAngle = currentsteer;
         }
 
-        else if (a1 == 2)
+        else if (inputController == 2)
         {
             // Tilt: acceleration.x times 50 gives degrees, so 0.3 g gives 15. The wheels take the
             // value stored last frame, so tilt reaches the wheels one frame late.
@@ -787,18 +786,18 @@ public class CarDriver : MonoBehaviour
         else
         {
             forCheck = true;
-            GameObject audioScript = GameObject.Find("forSound");
-            BGSound OtherScript = audioScript.GetComponent<BGSound>();
-            OtherScript.IsACCELARATING = true;
+            GameObject soundObject = GameObject.Find("forSound");
+            BGSound sound = soundObject.GetComponent<BGSound>();
+            sound.IsACCELARATING = true;
         }
     }      
 
     public void touchUpForword()
     {
         forCheck = false;
-        GameObject audioScript = GameObject.Find("forSound");
-        BGSound OtherScript = audioScript.GetComponent<BGSound>();
-        OtherScript.IsACCELARATING = false;
+        GameObject soundObject = GameObject.Find("forSound");
+        BGSound sound = soundObject.GetComponent<BGSound>();
+        sound.IsACCELARATING = false;
     }
 
     public void touchDownBack()
@@ -811,9 +810,9 @@ public class CarDriver : MonoBehaviour
         else
         {
             revCheck = true;
-            GameObject audioScript = GameObject.Find("forSound");
-            BGSound OtherScript = audioScript.GetComponent<BGSound>();
-            OtherScript.IsACCELARATING = true;
+            GameObject soundObject = GameObject.Find("forSound");
+            BGSound sound = soundObject.GetComponent<BGSound>();
+            sound.IsACCELARATING = true;
         }
     }
 
@@ -823,9 +822,9 @@ public class CarDriver : MonoBehaviour
         leftback.enabled = false;
         rightback.enabled = false;
         revCheck = false;
-        GameObject audioScript = GameObject.Find("forSound");
-        BGSound OtherScript = audioScript.GetComponent<BGSound>();
-        OtherScript.IsACCELARATING = false;
+        GameObject soundObject = GameObject.Find("forSound");
+        BGSound sound = soundObject.GetComponent<BGSound>();
+        sound.IsACCELARATING = false;
     }
 
 	public void touchDownLeft()
@@ -844,7 +843,7 @@ public class CarDriver : MonoBehaviour
 	{
 		rightCheckB = false;
 	}
-    CarCamera Jscript;
+    CarCamera carCamera;
 
 
     void OnCollisionEnter(Collision other)
@@ -853,7 +852,7 @@ public class CarDriver : MonoBehaviour
         // 2.
         if (other.gameObject.tag == "Cam")
         {
-            Jscript.height = 0.8f;
+            carCamera.height = 0.8f;
         }
 
 
@@ -865,9 +864,9 @@ public class CarDriver : MonoBehaviour
                 // later.
                 if(collide)
                 {
-                    GameObject audioScript = GameObject.Find("forSound");
-                    BGSound OtherScript = audioScript.GetComponent<BGSound>();
-                    OtherScript.CarCollisionPlay();
+                    GameObject soundObject = GameObject.Find("forSound");
+                    BGSound sound = soundObject.GetComponent<BGSound>();
+                    sound.CarCollisionPlay();
                     collide = false;
                 }
                 StartCoroutine("CollisionCar");
@@ -932,7 +931,7 @@ if (WheelHitRL.collider.gameObject.tag == "dustplane" && WheelHitRR.collider.gam
     {
         if (other.gameObject.tag == "Cam")
         {
-            Jscript.height = 2f;
+            carCamera.height = 2f;
         }
     }
     /// <summary>
@@ -949,9 +948,9 @@ if (WheelHitRL.collider.gameObject.tag == "dustplane" && WheelHitRR.collider.gam
             {
                 boosEnable = false;
                 maxTroque = maxt;
-                GameObject foo1 = GameObject.Find("forSound");
-                BGSound f1 = foo1.GetComponent<BGSound>();
-                topSpeed = f1.MAXSPEED;
+                GameObject soundObject = GameObject.Find("forSound");
+                BGSound sound = soundObject.GetComponent<BGSound>();
+                topSpeed = sound.MAXSPEED;
                 StopCoroutine("BoosterCar");
                 
             }
@@ -1015,18 +1014,18 @@ if (WheelHitRL.collider.gameObject.tag == "dustplane" && WheelHitRR.collider.gam
         // then asks CollisionCheck to show the next marker while next is within map.
         if (other.gameObject.CompareTag("wall"))
         {
-            MeshRenderer mr1 = other.gameObject.GetComponent<MeshRenderer>();
-            CapsuleCollider cp1 = other.gameObject.GetComponent<CapsuleCollider>();
-            cp1.enabled = false;
-            mr1.enabled = false;
+            MeshRenderer mesh = other.gameObject.GetComponent<MeshRenderer>();
+            CapsuleCollider col = other.gameObject.GetComponent<CapsuleCollider>();
+            col.enabled = false;
+            mesh.enabled = false;
 
-            GameObject pz = GameObject.Find("MainCamera");
-            CollisionCheck class1 = pz.GetComponent<CollisionCheck>();
+            GameObject cam = GameObject.Find("MainCamera");
+            CollisionCheck checkpoints = cam.GetComponent<CollisionCheck>();
 
-            class1.next++;
-            if (class1.next < class1.map.Length)
+            checkpoints.next++;
+            if (checkpoints.next < checkpoints.map.Length)
             {
-                class1.show(class1.next);
+                checkpoints.show(checkpoints.next);
             }
         }
 
