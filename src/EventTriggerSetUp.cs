@@ -224,41 +224,41 @@ public class EventTriggerSetUp : MonoBehaviour
 	public void pointerClickBrack(BaseEventData eventData){
 		// CarDriver is looked up on every press, so go may change at runtime. But go must hold a
 		// CarDriver whenever a button is touched.
-		CarDriver carDRr = go.GetComponent<CarDriver>();
-		carDRr.touchDownBack();
+		CarDriver car = go.GetComponent<CarDriver>();
+		car.touchDownBack();
 
 	}
 	public void pointerClickOffBrack(BaseEventData eventData){
-		CarDriver carDRr = go.GetComponent<CarDriver>();
-		carDRr.touchUpBack();
+		CarDriver car = go.GetComponent<CarDriver>();
+		car.touchUpBack();
 	}
 	public void pointerClickAcc(BaseEventData eventData){
-		CarDriver carDRr = go.GetComponent<CarDriver>();
+		CarDriver car = go.GetComponent<CarDriver>();
 
-		carDRr.touchDownForword();
+		car.touchDownForword();
 
 	}
 	public void pointerClickOffAcc(BaseEventData eventData){
-		CarDriver carDRr = go.GetComponent<CarDriver>();
-		carDRr.touchUpForword();
+		CarDriver car = go.GetComponent<CarDriver>();
+		car.touchUpForword();
 	}
 
 	public void pointerClickLeft(BaseEventData eventData){
-		CarDriver carDRr = go.GetComponent<CarDriver>();
-		carDRr.touchDownLeft();
+		CarDriver car = go.GetComponent<CarDriver>();
+		car.touchDownLeft();
 		
 	}
 	public void pointerClickOffLeft(BaseEventData eventData){
-		CarDriver carDRr = go.GetComponent<CarDriver>();
-		carDRr.touchUpLeft();
+		CarDriver car = go.GetComponent<CarDriver>();
+		car.touchUpLeft();
 	}
 	public void pointerClickRight(BaseEventData eventData){
-		CarDriver carDRr = go.GetComponent<CarDriver>();
-		carDRr.touchDownRight();
+		CarDriver car = go.GetComponent<CarDriver>();
+		car.touchDownRight();
 		
 	}
 	public void pointerClickOffRight(BaseEventData eventData){
-		CarDriver carDRr = go.GetComponent<CarDriver>();
-		carDRr.touchUpRight();
+		CarDriver car = go.GetComponent<CarDriver>();
+		car.touchUpRight();
 	}
 }

@@ -284,14 +284,14 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	// closes skip the refill. The scene must contain an object named "MainCamera" with a PlayArea.
 	if (PlayerPrefs.GetInt("Add") == 1) {
 			GameObject cam = GameObject.Find("MainCamera");
-			PlayArea script = cam.GetComponent<PlayArea>();
+			PlayArea playArea = cam.GetComponent<PlayArea>();
 			
-			script.FuelAlert.enabled = false;					// to refil car
+			playArea.FuelAlert.enabled = false;					// to refil car
 			
 			// The timer restarts from 150 whatever value it had.
-			script.timervalue = 150;
+			playArea.timervalue = 150;
 			// Started by name on PlayArea, so TimerText must be a coroutine there.
-			script.StartCoroutine("TimerText");					// start game after ad
+			playArea.StartCoroutine("TimerText");					// start game after ad
 			PlayerPrefs.SetInt("Add",0);
 		}
 		print("HandleInterstitialClosed event received");

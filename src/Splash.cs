@@ -65,8 +65,8 @@ public class Splash : MonoBehaviour {
 		GameObject go  = GameObject.Find("Add");
 		if(go)
 		{
-			GoogleMobileAdsDemoScript add1 = go.GetComponent<GoogleMobileAdsDemoScript>();
-			add1.showB();
+			GoogleMobileAdsDemoScript ads = go.GetComponent<GoogleMobileAdsDemoScript>();
+			ads.showB();
 		}
 	}
 	public void play()
@@ -77,9 +77,9 @@ public class Splash : MonoBehaviour {
 		// Click effects play only while sound2 is not 1.
 		if(effectsound1!=1)
 		{	
-			GameObject sound7 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-			soundBGPLayStop7.BTEffect();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	}
 	/// <summary>
@@ -91,10 +91,10 @@ public class Splash : MonoBehaviour {
 
 		if(soundCheck==0)
 		{
-			GameObject sound3 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();
-			soundBGPLayStop3.bgStop();
-			soundBGPLayStop3.playAreaStop();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.bgStop();
+			sound.playAreaStop();
 			Music12[0].enabled = false;
 			Music12[1].enabled = true;
 			Music.texture = MusicOFF2;
@@ -105,11 +105,11 @@ public class Splash : MonoBehaviour {
 		}
 		else
 		{
-			GameObject sound3 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
 			
-			soundBGPLayStop3.bgPlay();
-			soundBGPLayStop3.playAreaStop();
+			sound.bgPlay();
+			sound.playAreaStop();
 			Music12[0].enabled = true;
 			Music12[1].enabled = false;
 			Music.texture = MusicON2;
@@ -128,23 +128,23 @@ public class Splash : MonoBehaviour {
 
 		if(soundCheck!=1)
 		{
-			GameObject sound3 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
 			Music12[0].enabled = true;
 			Music12[1].enabled = false;
 			Music.texture = MusicON2;
-			soundBGPLayStop3.bgPlay();
-			soundBGPLayStop3.playAreaStop();
+			sound.bgPlay();
+			sound.playAreaStop();
 		}
 		else 
 		{
-			GameObject sound3 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
 			Music12[0].enabled = false;
 			Music12[1].enabled = true;
 			Music.texture = MusicOFF2;
-			soundBGPLayStop3.bgStop();
-			soundBGPLayStop3.playAreaStop();
+			sound.bgStop();
+			sound.playAreaStop();
 		}
 	}
 	/// <summary>
@@ -155,9 +155,9 @@ public class Splash : MonoBehaviour {
 		int soundCheck = PlayerPrefs.GetInt("sound2");
 			if(soundCheck==0)
 			{
-				GameObject sound3 = GameObject.Find("forSound");
-				BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();
-				soundBGPLayStop3.StopCarEngineSound();
+				GameObject soundObject = GameObject.Find("forSound");
+				BGSound sound = soundObject.GetComponent<BGSound>();
+				sound.StopCarEngineSound();
 				Sound12[0].enabled = false;
 				Sound12[1].enabled = true;
 				
@@ -167,9 +167,9 @@ public class Splash : MonoBehaviour {
 			}
 			else
 			{
-				GameObject sound3 = GameObject.Find("forSound");
-				BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();
-				soundBGPLayStop3.StopCarEngineSound();
+				GameObject soundObject = GameObject.Find("forSound");
+				BGSound sound = soundObject.GetComponent<BGSound>();
+				sound.StopCarEngineSound();
 				Sound12[0].enabled = true;
 				Sound12[1].enabled = false;
 				
@@ -187,17 +187,17 @@ public class Splash : MonoBehaviour {
 
 		if(soundCheck!=1)
 		{
-			GameObject sound3 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();			
-			soundBGPLayStop3.StopCarEngineSound();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();			
+			sound.StopCarEngineSound();
 			Sound12[0].enabled = true;
 			Sound12[1].enabled = false;
 		}
 		else 
 		{
-			GameObject sound3 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop3 = sound3.GetComponent<BGSound>();
-			soundBGPLayStop3.StopCarEngineSound();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.StopCarEngineSound();
 			Sound12[0].enabled = false;
 			Sound12[1].enabled = true;
 		}
@@ -207,23 +207,23 @@ public class Splash : MonoBehaviour {
 		int effectsound1 = PlayerPrefs.GetInt("sound2");
 		if(effectsound1!=1)
 		{	
-			GameObject sound7 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-			soundBGPLayStop7.BTEffect();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 
-		GameObject gad = GameObject.Find("Add");
-		GoogleMobileAdsDemoScript gadAddScript = gad.GetComponent<GoogleMobileAdsDemoScript>();
-		gadAddScript.RateUsLink();
+		GameObject adsObject = GameObject.Find("Add");
+		GoogleMobileAdsDemoScript ads = adsObject.GetComponent<GoogleMobileAdsDemoScript>();
+		ads.RateUsLink();
 	}
 	public void gamecenter()
 	{
 		int effectsound1 = PlayerPrefs.GetInt("sound2");
 		if(effectsound1!=1)
 		{	
-			GameObject sound7 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-			soundBGPLayStop7.BTEffect();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 	}
 	public void moregames()
@@ -231,24 +231,24 @@ public class Splash : MonoBehaviour {
 		int effectsound1 = PlayerPrefs.GetInt("sound2");
 		if(effectsound1!=1)
 		{	
-			GameObject sound7 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-			soundBGPLayStop7.BTEffect();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 
 		
-		GameObject gad = GameObject.Find("Add");
-		GoogleMobileAdsDemoScript gadAddScript = gad.GetComponent<GoogleMobileAdsDemoScript>();
-		gadAddScript.MoreGamesLink();
+		GameObject adsObject = GameObject.Find("Add");
+		GoogleMobileAdsDemoScript ads = adsObject.GetComponent<GoogleMobileAdsDemoScript>();
+		ads.MoreGamesLink();
 	}
 	public void options()
 	{
 		int effectsound1 = PlayerPrefs.GetInt("sound2");
 		if(effectsound1!=1)
 		{	
-			GameObject sound7 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-			soundBGPLayStop7.BTEffect();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		Options1.enabled = true;
 	}
@@ -257,9 +257,9 @@ public class Splash : MonoBehaviour {
 		int effectsound1 = PlayerPrefs.GetInt("sound2");
 		if(effectsound1!=1)
 		{	
-			GameObject sound7 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-			soundBGPLayStop7.BTEffect();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		Options1.enabled = false;
 	}
@@ -268,9 +268,9 @@ public class Splash : MonoBehaviour {
 		int effectsound1 = PlayerPrefs.GetInt("sound2");
 		if(effectsound1!=1)
 		{	
-			GameObject sound7 = GameObject.Find("forSound");
-			BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-			soundBGPLayStop7.BTEffect();
+			GameObject soundObject = GameObject.Find("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound>();
+			sound.BTEffect();
 		}
 		// Sets music and effects, and both display flags, to on before reapplying them.
 		PlayerPrefs.SetInt("sound2",0);

@@ -26,9 +26,9 @@ public class planerun1 : MonoBehaviour {
 			int effectsound1 = PlayerPrefs.GetInt("sound2");
 			if(effectsound1!=1)
 			{	
-				GameObject sound7 = GameObject.Find("forSound");
-				BGSound soundBGPLayStop7 = sound7.GetComponent<BGSound>();
-				soundBGPLayStop7.blastplay();
+				GameObject soundObject = GameObject.Find("forSound");
+				BGSound sound = soundObject.GetComponent<BGSound>();
+				sound.blastplay();
 			}
 
 			Instantiate(Resources.Load("exp")as GameObject, transform.position,transform.rotation);
