@@ -39,17 +39,17 @@ public class swipe2 : MonoBehaviour
 
 				{
 					// Swipe anywhere with 1 finger to rotate left/right
-						GameObject pcs = GameObject.Find("1");
+						GameObject car = GameObject.Find("1");
 						// Find returns null when no active object has this name, and GetComponent
 						// would then throw. The car and the "circle" object must both carry
 						// carRotation.
-						carRotation Rot = pcs.GetComponent<carRotation> ();
+						carRotation Rot = car.GetComponent<carRotation> ();
 						// Auto-spin is switched off on every frame a finger is down, whatever the
 						// phase.
 						Rot.rotate = false;
 
-						GameObject pcvs = GameObject.Find("circle");
-						carRotation Rot1 = pcvs.GetComponent<carRotation>();
+						GameObject circle = GameObject.Find("circle");
+						carRotation Rot1 = circle.GetComponent<carRotation>();
 						Rot1.rotate = false;
 
 						// Rotate
@@ -68,26 +68,26 @@ public class swipe2 : MonoBehaviour
 							if (lp.x > fp.x) {
 								// AngleAxis rebuilds the rotation from yaw alone, so any X or Z
 								// tilt on the car or turntable is dropped each frame.
-								float eulerY = pcs.transform.rotation.eulerAngles.y;
+								float eulerY = car.transform.rotation.eulerAngles.y;
 								totalRotation += Time.deltaTime * distance;
-								pcs.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
+								car.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 								// The turntable takes the same step as the car, so the two stay
 								// aligned.
-								float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+								float eulerY1 = circle.transform.rotation.eulerAngles.y;
 								totalRotation1 += Time.deltaTime * distance;
-								pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
+								circle.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 
 
 							} else if (lp.x < fp.x) {
-								float eulerY = pcs.transform.rotation.eulerAngles.y;
+								float eulerY = car.transform.rotation.eulerAngles.y;
 								totalRotation += Time.deltaTime * distance;
-								pcs.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
+								car.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-								float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+								float eulerY1 = circle.transform.rotation.eulerAngles.y;
 								totalRotation1 += Time.deltaTime * distance;
-								pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
+								circle.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 							}
 						}
 					// Auto-spin resumes when the touch ends or is cancelled. Both objects restart
@@ -106,13 +106,13 @@ public class swipe2 : MonoBehaviour
 				{
 
 				// Swipe anywhere with 1 finger to rotate left/right
-				GameObject pcs = GameObject.Find("2");
+				GameObject car = GameObject.Find("2");
 				// Same steps as the first car, applied to the object named "2".
-				carRotation Rot = pcs.GetComponent<carRotation> ();
+				carRotation Rot = car.GetComponent<carRotation> ();
 				Rot.rotate = false;
 
-				GameObject pcvs = GameObject.Find("circle");
-				carRotation Rot1 = pcvs.GetComponent<carRotation>();
+				GameObject circle = GameObject.Find("circle");
+				carRotation Rot1 = circle.GetComponent<carRotation>();
 				Rot1.rotate = false;
 
 				// Rotate
@@ -124,24 +124,24 @@ public class swipe2 : MonoBehaviour
 					distance = lp.x - fp.x;
 
 					if (lp.x > fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 
 
 					} else if (lp.x < fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
 					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
@@ -157,13 +157,13 @@ public class swipe2 : MonoBehaviour
 					{
 
 					// Swipe anywhere with 1 finger to rotate left/right
-					GameObject pcs = GameObject.Find("3");
+					GameObject car = GameObject.Find("3");
 					// Same steps, applied to the object named "3".
-					carRotation Rot = pcs.GetComponent<carRotation> ();
+					carRotation Rot = car.GetComponent<carRotation> ();
 						Rot.rotate = false;
 
-					GameObject pcvs = GameObject.Find("circle");
-					carRotation Rot1 = pcvs.GetComponent<carRotation>();
+					GameObject circle = GameObject.Find("circle");
+					carRotation Rot1 = circle.GetComponent<carRotation>();
 						Rot1.rotate = false;
 
 						// Rotate
@@ -175,24 +175,24 @@ public class swipe2 : MonoBehaviour
 						distance = lp.x - fp.x;
 
 						if (lp.x > fp.x) {
-							float eulerY = pcs.transform.rotation.eulerAngles.y;
+							float eulerY = car.transform.rotation.eulerAngles.y;
 							totalRotation += Time.deltaTime * distance;
-							pcs.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
+							car.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-							float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+							float eulerY1 = circle.transform.rotation.eulerAngles.y;
 							totalRotation1 += Time.deltaTime * distance;
-							pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
+							circle.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 
 
 						} else if (lp.x < fp.x) {
-							float eulerY = pcs.transform.rotation.eulerAngles.y;
+							float eulerY = car.transform.rotation.eulerAngles.y;
 							totalRotation += Time.deltaTime * distance;
-							pcs.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
+							car.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-							float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+							float eulerY1 = circle.transform.rotation.eulerAngles.y;
 							totalRotation1 += Time.deltaTime * distance;
-							pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
+							circle.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 						}
 					}
 						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
@@ -209,13 +209,13 @@ public class swipe2 : MonoBehaviour
 				{
 
 				// Swipe anywhere with 1 finger to rotate left/right
-				GameObject pcs = GameObject.Find("4");
+				GameObject car = GameObject.Find("4");
 				// Same steps, applied to the object named "4".
-				carRotation Rot = pcs.GetComponent<carRotation> ();
+				carRotation Rot = car.GetComponent<carRotation> ();
 				Rot.rotate = false;
 
-				GameObject pcvs = GameObject.Find("circle");
-				carRotation Rot1 = pcvs.GetComponent<carRotation>();
+				GameObject circle = GameObject.Find("circle");
+				carRotation Rot1 = circle.GetComponent<carRotation>();
 				Rot1.rotate = false;
 
 				// Rotate
@@ -227,24 +227,24 @@ public class swipe2 : MonoBehaviour
 					distance = lp.x - fp.x;
 
 					if (lp.x > fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 
 
 					} else if (lp.x < fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
 						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
@@ -261,13 +261,13 @@ public class swipe2 : MonoBehaviour
 				{
 
 				// Swipe anywhere with 1 finger to rotate left/right
-				GameObject pcs = GameObject.Find("5");
+				GameObject car = GameObject.Find("5");
 				// Same steps, applied to the object named "5".
-				carRotation Rot = pcs.GetComponent<carRotation> ();
+				carRotation Rot = car.GetComponent<carRotation> ();
 				Rot.rotate = false;
 
-				GameObject pcvs = GameObject.Find("circle");
-				carRotation Rot1 = pcvs.GetComponent<carRotation>();
+				GameObject circle = GameObject.Find("circle");
+				carRotation Rot1 = circle.GetComponent<carRotation>();
 				Rot1.rotate = false;
 
 				// Rotate
@@ -279,24 +279,24 @@ public class swipe2 : MonoBehaviour
 					distance = lp.x - fp.x;
 
 					if (lp.x > fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 
 
 					} else if (lp.x < fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
 						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
@@ -313,13 +313,13 @@ public class swipe2 : MonoBehaviour
 				{
 
 				// Swipe anywhere with 1 finger to rotate left/right
-				GameObject pcs = GameObject.Find("6");
+				GameObject car = GameObject.Find("6");
 				// Same steps, applied to the object named "6".
-				carRotation Rot = pcs.GetComponent<carRotation> ();
+				carRotation Rot = car.GetComponent<carRotation> ();
 				Rot.rotate = false;
 
-				GameObject pcvs = GameObject.Find("circle");
-				carRotation Rot1 = pcvs.GetComponent<carRotation>();
+				GameObject circle = GameObject.Find("circle");
+				carRotation Rot1 = circle.GetComponent<carRotation>();
 				Rot1.rotate = false;
 
 				// Rotate
@@ -331,24 +331,24 @@ public class swipe2 : MonoBehaviour
 					distance = lp.x - fp.x;
 
 					if (lp.x > fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 
 
 					} else if (lp.x < fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
 						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
@@ -365,13 +365,13 @@ public class swipe2 : MonoBehaviour
 				{
 
 				// Swipe anywhere with 1 finger to rotate left/right
-				GameObject pcs = GameObject.Find("7");
+				GameObject car = GameObject.Find("7");
 				// Same steps, applied to the object named "7".
-				carRotation Rot = pcs.GetComponent<carRotation> ();
+				carRotation Rot = car.GetComponent<carRotation> ();
 				Rot.rotate = false;
 
-				GameObject pcvs = GameObject.Find("circle");
-				carRotation Rot1 = pcvs.GetComponent<carRotation>();
+				GameObject circle = GameObject.Find("circle");
+				carRotation Rot1 = circle.GetComponent<carRotation>();
 				Rot1.rotate = false;
 
 				// Rotate
@@ -383,24 +383,24 @@ public class swipe2 : MonoBehaviour
 					distance = lp.x - fp.x;
 
 					if (lp.x > fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up); 
 
 
 
 					} else if (lp.x < fp.x) {
-						float eulerY = pcs.transform.rotation.eulerAngles.y;
+						float eulerY = car.transform.rotation.eulerAngles.y;
 						totalRotation += Time.deltaTime * distance;
-						pcs.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						car.transform.rotation = Quaternion.AngleAxis (eulerY + Time.deltaTime * degreesPerSecond, Vector3.up); 
 
-						float eulerY1 = pcvs.transform.rotation.eulerAngles.y;
+						float eulerY1 = circle.transform.rotation.eulerAngles.y;
 						totalRotation1 += Time.deltaTime * distance;
-						pcvs.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
+						circle.transform.rotation = Quaternion.AngleAxis (eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up); 
 					}
 				}
 						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {

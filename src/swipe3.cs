@@ -29,13 +29,13 @@ public class swipe3 : MonoBehaviour
         {
             {
                 // Swipe anywhere with 1 finger to rotate left/right
-                GameObject pcs = GameObject.Find("5");
+                GameObject car = GameObject.Find("5");
                 // An active object named "5" carrying carRotation must exist, or this line throws.
-                carRotation Rot = pcs.GetComponent<carRotation>();
+                carRotation Rot = car.GetComponent<carRotation>();
                 Rot.rotate = false;
 
-                GameObject pcvs = GameObject.Find("circle");
-                carRotation Rot1 = pcvs.GetComponent<carRotation>();
+                GameObject circle = GameObject.Find("circle");
+                carRotation Rot1 = circle.GetComponent<carRotation>();
                 Rot1.rotate = false;
 
                 // Rotate
@@ -52,25 +52,25 @@ public class swipe3 : MonoBehaviour
                     // angle, and rebuilding from yaw drops any X or Z tilt.
                     if (lp.x > fp.x)  //If the movement was to the right)
                     {
-                        float eulerY = pcs.transform.rotation.eulerAngles.y;
+                        float eulerY = car.transform.rotation.eulerAngles.y;
                         totalRotation += Time.deltaTime * distance;
-                        pcs.transform.rotation = Quaternion.AngleAxis(eulerY - Time.deltaTime * degreesPerSecond, Vector3.up);
+                        car.transform.rotation = Quaternion.AngleAxis(eulerY - Time.deltaTime * degreesPerSecond, Vector3.up);
                         
-                            float eulerY1 =pcvs.transform.rotation.eulerAngles.y;
+                            float eulerY1 =circle.transform.rotation.eulerAngles.y;
                             totalRotation += Time.deltaTime * distance;
-                            pcvs.transform.rotation = Quaternion.AngleAxis(eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up);
+                            circle.transform.rotation = Quaternion.AngleAxis(eulerY1 - Time.deltaTime * degreesPerSecond, Vector3.up);
                             
 
                     }
                     else if (lp.x < fp.x)    //if the movement was to the left
                     {
-                        float eulerY = pcs.transform.rotation.eulerAngles.y;
+                        float eulerY = car.transform.rotation.eulerAngles.y;
                         totalRotation += Time.deltaTime * distance;
-                        pcs.transform.rotation = Quaternion.AngleAxis(eulerY + Time.deltaTime * degreesPerSecond, Vector3.up);
+                        car.transform.rotation = Quaternion.AngleAxis(eulerY + Time.deltaTime * degreesPerSecond, Vector3.up);
                         
-                            float eulerY1 =pcvs.transform.rotation.eulerAngles.y;
+                            float eulerY1 =circle.transform.rotation.eulerAngles.y;
                             totalRotation1 += Time.deltaTime * distance;
-                            pcvs.transform.rotation = Quaternion.AngleAxis(eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up);
+                            circle.transform.rotation = Quaternion.AngleAxis(eulerY1 + Time.deltaTime * degreesPerSecond, Vector3.up);
                             
                     }
                 }
