@@ -7,14 +7,14 @@ public class ObjectsMovement : MonoBehaviour {
 	void Start () {
 		
 		//animation started in start
-		StartCoroutine("Gp2Play");	// call coroutine
+		StartCoroutine("ReplayAnimation");	// call coroutine
 	}
 	
 	/// <summary>
 	/// Replays the default animation every 10 seconds. A clip longer than that restarts before it
 	/// ends.
 	/// </summary>
-	IEnumerator Gp2Play() {
+	IEnumerator ReplayAnimation() {
 		while (true) {
 			gameObject.GetComponent<Animation>().Play();	//	play animation, then wait 10 sec
 			yield return new WaitForSeconds(10.0f);
